@@ -118,6 +118,20 @@ namespace MouseHTS
     private PictureBox pictureBox2;
     private PictureBox pictureBox3;
     private Label hts_charging_label;
+    private int hts_battery;
+    private int hts_charging;
+    private int hts_dpi_count;
+    private int hts_dpi_stage;
+    private readonly int[] hts_dpi_values = new int[7];
+    private readonly int[] hts_dpi_colors = new int[7];
+    private int hts_led_on;
+    private int hts_led_effect;
+    private readonly int[] hts_keys = new int[6];
+    private int hts_polling_rate;
+    private int hts_debounce;
+    private int hts_liftoff;
+    private int hts_angle_snap;
+    private int hts_motion_sync;
 
     private void InitializeComponent()
     {
@@ -832,6 +846,7 @@ namespace MouseHTS
       this.refresh_btn.Text = "Refresh";
       this.refresh_btn.UseVisualStyleBackColor = true;
       this.refresh_btn.Click += new EventHandler(this.refresh_btn_Click);
+      this.timer1.Enabled = true;
       this.timer1.Interval = 60000;
       this.timer1.Tick += new EventHandler(this.timer1_Tick);
       this.pictureBox2.ErrorImage = componentResourceManager.GetObject("pictureBox2.ErrorImage") as Image;
@@ -1016,6 +1031,76 @@ namespace MouseHTS
       return num;
     }
 
+    private void hts_init_all_data()
+    {
+      // The mouse's settings, battery and charging follow the status in the block, as 32-bit
+      // ints from offset 12 on, in the order that stubs/hts.c lists.
+      this.hts_battery = Marshal.ReadInt32(Module1.ret, 12);
+      this.hts_charging = Marshal.ReadInt32(Module1.ret, 16);
+      this.hts_dpi_count = Marshal.ReadInt32(Module1.ret, 20);
+      this.hts_dpi_stage = Marshal.ReadInt32(Module1.ret, 24);
+      for (int index = 0; index < 7; ++index)
+      {
+        this.hts_dpi_values[index] = Marshal.ReadInt32(Module1.ret, 28 + 4 * index);
+        this.hts_dpi_colors[index] = Marshal.ReadInt32(Module1.ret, 56 + 4 * index);
+      }
+      this.hts_led_on = Marshal.ReadInt32(Module1.ret, 84);
+      this.hts_led_effect = Marshal.ReadInt32(Module1.ret, 88);
+      for (int index = 0; index < 6; ++index)
+        this.hts_keys[index] = Marshal.ReadInt32(Module1.ret, 92 + 4 * index);
+      this.hts_polling_rate = Marshal.ReadInt32(Module1.ret, 116);
+      this.hts_debounce = Marshal.ReadInt32(Module1.ret, 120);
+      this.hts_liftoff = Marshal.ReadInt32(Module1.ret, 124);
+      this.hts_angle_snap = Marshal.ReadInt32(Module1.ret, 128);
+      this.hts_motion_sync = Marshal.ReadInt32(Module1.ret, 132);
+    }
+
+    private void update_ui()
+    {
+      // The current stage's button is drawn flat, with the orange border the designer gives it;
+      // stages past the count in use are disabled.
+      for (int index = 0; index < 7; ++index)
+      {
+        this.hts_dpi_btns[index].Text = this.hts_dpi_values[index].ToString();
+        this.hts_dpi_btns[index].FlatStyle = index == this.hts_dpi_stage ? FlatStyle.Flat : FlatStyle.Standard;
+        this.hts_dpi_btns[index].Enabled = index < this.hts_dpi_count;
+      }
+      // Trackbar position v is 50 * v DPI up to 10000 at v = 200, and 100 DPI a step above.
+      int dpi = this.hts_dpi_values[this.hts_dpi_stage];
+      this.hts_dpi_trackBar.Value = dpi <= 10000 ? dpi / 50 : 200 + (dpi - 10000) / 100;
+      this.hts_dpi_level_combo.SelectedIndex = this.hts_dpi_count - 1;
+      this.hts_dpi_color_btn.BackColor = Color.FromArgb((int) byte.MaxValue, Color.FromArgb(this.hts_dpi_colors[this.hts_dpi_stage]));
+      this.hts_led_state_checkBox.Checked = this.hts_led_on == 1;
+      this.hts_led_state_checkBox.Text = this.hts_led_on == 1 ? "On" : "Off";
+      this.hts_led_static_radioButton.Checked = this.hts_led_effect == 0;
+      this.hts_led_breath_radioButton.Checked = this.hts_led_effect == 1;
+      for (int index = 0; index < 6; ++index)
+        this.hts_key_btns[index].Text = this.hts_key_ToolStripMenuItems[this.hts_keys[index]].Text;
+      // Polling-rate position v is 1000 * 2^v Hz, from 250 Hz at -2 to 8000 Hz at 3.
+      this.hts_polling_rate_trackBar.Value = this.hts_utils_get2power(this.hts_polling_rate / 250) - 2;
+      this.hts_polling_rate_label.Text = this.hts_polling_rate.ToString() + " Hz";
+      this.hts_debounce_trackBar.Value = this.hts_debounce;
+      this.hts_debounce_label.Text = this.hts_debounce.ToString() + " ms";
+      this.hts_liftoff_low_radioButton.Checked = this.hts_liftoff == 0;
+      this.hts_liftoff_high_radioButton.Checked = this.hts_liftoff == 1;
+      this.hts_angle_checkBox.Checked = this.hts_angle_snap == 1;
+      this.hts_angle_checkBox.Text = this.hts_angle_snap == 1 ? "Enabled" : "Disabled";
+      this.hts_motion_checkBox.Checked = this.hts_motion_sync == 1;
+      this.hts_motion_checkBox.Text = this.hts_motion_sync == 1 ? "Enabled" : "Disabled";
+      this.hts_battery_progressBar.Value = this.hts_battery;
+      this.hts_charging_label.Visible = this.hts_charging == 1;
+    }
+
+    private void timer1_Tick(object sender, EventArgs e)
+    {
+      // Battery and charging are the mouse's own readings: read the mouse again for them.
+      Module1.ret = Module1.hts_init();
+      this.hts_battery = Marshal.ReadInt32(Module1.ret, 12);
+      this.hts_charging = Marshal.ReadInt32(Module1.ret, 16);
+      this.hts_battery_progressBar.Value = this.hts_battery;
+      this.hts_charging_label.Visible = this.hts_charging == 1;
+    }
+
     protected override void WndProc(ref Message m)
     {
       try
@@ -1084,6 +1169,58 @@ namespace MouseHTS
     private void hts_polling_rate_trackBar_ValueChanged(object sender, EventArgs e)
     {
       this.is_polling_value_changed = true;
+    }
+
+    private void hts_dpi_btn_Click(object sender, EventArgs e)
+    {
+    }
+
+    private void hts_dpi_trackBar_ValueChanged(object sender, EventArgs e)
+    {
+    }
+
+    private void hts_dpi_trackBar_MouseCaptureChanged(object sender, EventArgs e)
+    {
+    }
+
+    private void hts_dpi_level_combo_SelectionChangeCommitted(object sender, EventArgs e)
+    {
+    }
+
+    private void hts_dpi_color_btn_Click(object sender, EventArgs e)
+    {
+    }
+
+    private void hts_led_state_checkBox_CheckedChanged(object sender, EventArgs e)
+    {
+    }
+
+    private void hts_led_static_radioButton_CheckedChanged(object sender, EventArgs e)
+    {
+    }
+
+    private void hts_key_submenu_btn_Click(object sender, EventArgs e)
+    {
+    }
+
+    private void hts_polling_rate_trackBar_MouseCaptureChanged(object sender, EventArgs e)
+    {
+    }
+
+    private void hts_debounce_trackBar_MouseCaptureChanged(object sender, EventArgs e)
+    {
+    }
+
+    private void hts_liftoff_low_radioButton_CheckedChanged(object sender, EventArgs e)
+    {
+    }
+
+    private void hts_angle_checkBox_CheckedChanged(object sender, EventArgs e)
+    {
+    }
+
+    private void hts_motion_checkBox_CheckedChanged(object sender, EventArgs e)
+    {
     }
 
     private void hts_micro_btn_Click(object sender, EventArgs e)

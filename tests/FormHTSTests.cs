@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using MouseHTS;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MouseHTS.Tests
+{
+  public class FormHTSTests : IDisposable
+  {
+    // The mouse's memory as stubs/hts.c keeps it: battery, charging, DPI count, DPI stage,
+    // seven DPI values, seven colours, LED on, LED effect, six keys, polling rate, debounce,
+    // lift-off, angle snap, motion sync.
+    private static readonly int[] Factory =
+    {
+      100, 0, 7, 0, 400, 800, 1200, 1600, 2000, 4000, 8000,
+      0xB0C4DE, 0xB0C4DE, 0xB0C4DE, 0xB0C4DE, 0xB0C4DE, 0xB0C4DE, 0xB0C4DE,
+      1, 1, 0, 1, 2, 3, 4, 10, 1000, 0, 0, 0, 0
+    };
+
+    private static readonly int[] Changed =
+    {
+      55, 1, 5, 2, 100, 200, 12500, 19000, 3000, 6000, 7000,
+      0xFF0000, 0x00FF00, 0x123456, 0, 0, 0, 0xFFFFFF,
+      0, 0, 5, 8, 11, 25, 7, 1, 250, 3, 1, 1, 1
+    };
+
+    private readonly string device = Path.GetTempFileName();
+
+    public FormHTSTests()
+    {
+      Environment.SetEnvironmentVariable("HTS_DEVICE", this.device);
+    }
+
+    public void Dispose()
+    {
+      foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+        form.Dispose();
+      File.Delete(this.device);
+    }
+
+    [Fact]
+    public void StartShowsEverySettingThatTheMouseHolds()
+    {
+      Write(Changed);
+      FormHTS form = Start();
+      Assert.Equal(new[] { "100", "200", "12500", "19000", "3000", "6000", "7000" }, Controls<Button>(form, "hts_dpi_btn_").Select(b => b.Text));
+      Assert.Equal(new[] { true, true, true, true, true, false, false }, Controls<Button>(form, "hts_dpi_btn_").Select(b => b.Enabled));
+      Assert.Equal(new[] { 2 }, Controls<Button>(form, "hts_dpi_btn_").Select((b, i) => b.FlatStyle == FlatStyle.Flat ? i : -1).Where(i => i >= 0));
+      Assert.Equal(225, Get<TrackBar>(form, "hts_dpi_trackBar").Value);
+      Assert.Equal("5", Get<ComboBox>(form, "hts_dpi_level_combo").Text);
+      Assert.Equal(0x123456, Get<Button>(form, "hts_dpi_color_btn").BackColor.ToArgb() & 0xFFFFFF);
+      Assert.False(Get<CheckBox>(form, "hts_led_state_checkBox").Checked);
+      Assert.Equal("Off", Get<CheckBox>(form, "hts_led_state_checkBox").Text);
+      Assert.True(Get<RadioButton>(form, "hts_led_static_radioButton").Checked);
+      // Key n of the mouse is hts_key_btns[n]: buttons 1, 2, 3, 6, 5, 4.
+      Assert.Equal(new[] { "Roll Up", "DPI+", "Player", "Polling Rate Loop", "Disable", "Right Key" },
+        new[] { 1, 2, 3, 6, 5, 4 }.Select(n => Get<Button>(form, "hts_key_btn_" + n).Text));
+      Assert.Equal(-2, Get<TrackBar>(form, "hts_polling_rate_trackBar").Value);
+      Assert.Equal("250 Hz", Get<Label>(form, "hts_polling_rate_label").Text);
+      Assert.Equal(3, Get<TrackBar>(form, "hts_debounce_trackBar").Value);
+      Assert.Equal("3 ms", Get<Label>(form, "hts_debounce_label").Text);
+      Assert.True(Get<RadioButton>(form, "hts_liftoff_high_radioButton").Checked);
+      Assert.False(Get<RadioButton>(form, "hts_liftoff_low_radioButton").Checked);
+      Assert.True(Get<CheckBox>(form, "hts_angle_checkBox").Checked);
+      Assert.Equal("Enabled", Get<CheckBox>(form, "hts_angle_checkBox").Text);
+      Assert.True(Get<CheckBox>(form, "hts_motion_checkBox").Checked);
+      Assert.Equal("Enabled", Get<CheckBox>(form, "hts_motion_checkBox").Text);
+      Assert.Equal(55, Get<ProgressBar>(form, "hts_battery_progressBar").Value);
+      Assert.True(Get<Label>(form, "hts_charging_label").Visible);
+      // What was shown is what the mouse holds: nothing was sent back in its place.
+      Assert.Equal(Changed, Read());
+    }
+
+    [Fact]
+    public void StartWithNoMouseSaysSoAndEnds()
+    {
+      Environment.SetEnvironmentVariable("HTS_DEVICE", null);
+      MethodInfo main = typeof(FormHTS).Assembly.EntryPoint;
+      Assert.Equal(new[] { "No Device Found!" }, Answer("OK", () => main.Invoke(null, null)));
+      Assert.Empty(Application.OpenForms);
+    }
+
+    [Fact]
+    public void NewMouseHasTheFactorySettings()
+    {
+      File.Delete(this.device);
+      FormHTS form = Start();
+      Assert.Equal(Factory, Read());
+      Assert.Equal("400", Get<Button>(form, "hts_dpi_btn_1").Text);
+      Assert.False(Get<Label>(form, "hts_charging_label").Visible);
+    }
+
+    [Fact]
+    public void TimerReadsBatteryAndChargingAgain()
+    {
+      FormHTS form = Start();
+      System.Windows.Forms.Timer timer = Get<System.Windows.Forms.Timer>(form, "timer1");
+      Assert.True(timer.Enabled);
+      Assert.Equal(60000, timer.Interval);
+      int[] memory = Read();
+      memory[0] = 42;
+      memory[1] = 1;
+      Write(memory);
+      typeof(System.Windows.Forms.Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(timer, new object[] { EventArgs.Empty });
+      Assert.Equal(42, Get<ProgressBar>(form, "hts_battery_progressBar").Value);
+      Assert.True(Get<Label>(form, "hts_charging_label").Visible);
+    }
+
+    [Fact]
+    public void RefreshReadsTheMouseAgainAndClosesWhenItIsGone()
+    {
+      FormHTS form = Start();
+      Write(Changed);
+      Get<Button>(form, "refresh_btn").PerformClick();
+      Assert.Equal("12500", Get<Button>(form, "hts_dpi_btn_3").Text);
+      Assert.Equal(55, Get<ProgressBar>(form, "hts_battery_progressBar").Value);
+      Environment.SetEnvironmentVariable("HTS_DEVICE", null);
+      Assert.Equal(new[] { "No Device Found!" }, Answer("OK", () => Get<Button>(form, "refresh_btn").PerformClick()));
+      Assert.True(form.IsDisposed);
+    }
+
+    [Fact]
+    public void ResetAsksFirstThenRestoresTheFactorySettings()
+    {
+      Write(Changed);
+      FormHTS form = Start();
+      Button reset = Get<Button>(form, "hts_reset_button");
+      Assert.Equal(new[] { "Are You Sure ? " }, Answer("Cancel", () => reset.PerformClick()));
+      Assert.Equal(Changed, Read());
+      Assert.Equal(new[] { "Are You Sure ? ", "Reset OK" }, Answer("OK", () => reset.PerformClick()));
+      // Battery and charging are the mouse's own readings: the reset keeps them.
+      Assert.Equal(new[] { 55, 1 }.Concat(Factory.Skip(2)), Read());
+      Assert.Equal("400", Get<Button>(form, "hts_dpi_btn_1").Text);
+      Assert.Equal("Left Key", Get<Button>(form, "hts_key_btn_1").Text);
+    }
+
+    [Fact]
+    public void ClosingTheWindowEndsTheSession()
+    {
+      FormHTS form = Start();
+      Assert.NotEqual(IntPtr.Zero, Marshal.ReadIntPtr(Module1.ret, 0));
+      form.Close();
+      Assert.True(form.IsDisposed);
+      Assert.Equal(IntPtr.Zero, Marshal.ReadIntPtr(Module1.ret, 0));
+    }
+
+    private static FormHTS Start()
+    {
+      FormHTS form = new FormHTS();
+      form.Show();
+      Application.DoEvents();
+      return form;
+    }
+
+    private void Write(int[] memory)
+    {
+      File.WriteAllBytes(this.device, memory.SelectMany(BitConverter.GetBytes).ToArray());
+    }
+
+    private int[] Read()
+    {
+      byte[] bytes = File.ReadAllBytes(this.device);
+      return Enumerable.Range(0, bytes.Length / 4).Select(i => BitConverter.ToInt32(bytes, 4 * i)).ToArray();
+    }
+
+    private static T Get<T>(FormHTS form, string name)
+    {
+      return (T) typeof(FormHTS).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+    }
+
+    private static IEnumerable<T> Controls<T>(FormHTS form, string prefix)
+    {
+      return Enumerable.Range(1, 7).Select(n => Get<T>(form, prefix + n));
+    }
+
+    // Runs action and answers every message box that it opens with the button named answer;
+    // returns the boxes' texts.
+    private static List<string> Answer(string answer, Action action)
+    {
+      List<string> texts = new List<string>();
+      System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+      timer.Tick += (sender, e) =>
+      {
+        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+        {
+          texts.Add((string) box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+          Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
+          if (button == null)
+            box.Close();
+          else
+            button.PerformClick();
+        }
+      };
+      timer.Start();
+      try
+      {
+        action();
+      }
+      finally
+      {
+        timer.Dispose();
+      }
+      return texts;
+    }
+  }
+}
