@@ -1173,30 +1173,57 @@ namespace MouseHTS
 
     private void hts_dpi_btn_Click(object sender, EventArgs e)
     {
+      this.hts_dpi_stage = this.hts_dpi_btns.IndexOf((Button) sender);
+      Module1.hts_set_dpi_stage(this.hts_dpi_stage);
+      this.update_ui();
     }
 
     private void hts_dpi_trackBar_ValueChanged(object sender, EventArgs e)
     {
+      this.is_dpi_value_changed = true;
     }
 
     private void hts_dpi_trackBar_MouseCaptureChanged(object sender, EventArgs e)
     {
+      // Sends the stage's new DPI once, when the drag is released.
+      if (!this.is_dpi_value_changed)
+        return;
+      this.is_dpi_value_changed = false;
+      int num = this.hts_dpi_trackBar.Value;
+      this.hts_dpi_values[this.hts_dpi_stage] = num <= 200 ? 50 * num : 10000 + 100 * (num - 200);
+      Module1.hts_set_dpi(this.hts_dpi_stage, this.hts_dpi_values[this.hts_dpi_stage]);
+      this.update_ui();
     }
 
     private void hts_dpi_level_combo_SelectionChangeCommitted(object sender, EventArgs e)
     {
+      this.hts_dpi_count = this.hts_dpi_level_combo.SelectedIndex + 1;
+      Module1.hts_set_dpi_count(this.hts_dpi_count);
+      this.update_ui();
     }
 
     private void hts_dpi_color_btn_Click(object sender, EventArgs e)
     {
+      this.hts_dpi_color_dialog.Color = this.hts_dpi_color_btn.BackColor;
+      if (this.hts_dpi_color_dialog.ShowDialog() != DialogResult.OK)
+        return;
+      this.hts_dpi_colors[this.hts_dpi_stage] = this.hts_dpi_color_dialog.Color.ToArgb() & 0xFFFFFF;
+      Module1.hts_set_dpi_color(this.hts_dpi_stage, this.hts_dpi_colors[this.hts_dpi_stage]);
+      this.update_ui();
     }
 
     private void hts_led_state_checkBox_CheckedChanged(object sender, EventArgs e)
     {
+      this.hts_led_on = this.hts_led_state_checkBox.Checked ? 1 : 0;
+      Module1.hts_set_led(this.hts_led_on, this.hts_led_effect);
+      this.update_ui();
     }
 
     private void hts_led_static_radioButton_CheckedChanged(object sender, EventArgs e)
     {
+      this.hts_led_effect = this.hts_led_static_radioButton.Checked ? 0 : 1;
+      Module1.hts_set_led(this.hts_led_on, this.hts_led_effect);
+      this.update_ui();
     }
 
     private void hts_key_submenu_btn_Click(object sender, EventArgs e)

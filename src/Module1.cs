@@ -22,6 +22,21 @@ namespace MouseHTS
     [DllImport("hts.dll")]
     public static extern void hts_set_default();
 
+    [DllImport("hts.dll")]
+    public static extern void hts_set_dpi_stage(int stage);
+
+    [DllImport("hts.dll")]
+    public static extern void hts_set_dpi(int stage, int dpi);
+
+    [DllImport("hts.dll")]
+    public static extern void hts_set_dpi_count(int count);
+
+    [DllImport("hts.dll")]
+    public static extern void hts_set_dpi_color(int stage, int rgb);
+
+    [DllImport("hts.dll")]
+    public static extern void hts_set_led(int on, int breath);
+
     public static void Sleep(uint dwMilliseconds)
     {
       Thread.Sleep((int) dwMilliseconds);

@@ -111,3 +111,34 @@ void hts_set_default(void)
   factory_settings();
   save();
 }
+
+void hts_set_dpi_stage(int32_t stage)
+{
+  block.memory[DPI_STAGE] = stage;
+  save();
+}
+
+void hts_set_dpi(int32_t stage, int32_t dpi)
+{
+  block.memory[DPI + stage] = dpi;
+  save();
+}
+
+void hts_set_dpi_count(int32_t count)
+{
+  block.memory[DPI_COUNT] = count;
+  save();
+}
+
+void hts_set_dpi_color(int32_t stage, int32_t rgb)
+{
+  block.memory[COLOR + stage] = rgb;
+  save();
+}
+
+void hts_set_led(int32_t on, int32_t breath)
+{
+  block.memory[LED_ON] = on;
+  block.memory[LED_EFFECT] = breath;
+  save();
+}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -151,6 +152,86 @@ namespace MouseHTS.Tests
       Assert.Equal(IntPtr.Zero, Marshal.ReadIntPtr(Module1.ret, 0));
     }
 
+    [Fact]
+    public void DpiStageButtonPicksTheCurrentStage()
+    {
+      FormHTS form = Start();
+      Get<Button>(form, "hts_dpi_btn_3").PerformClick();
+      Assert.Equal(2, Read()[3]);
+      Assert.Equal(24, Get<TrackBar>(form, "hts_dpi_trackBar").Value);
+      Assert.Equal(FlatStyle.Flat, Get<Button>(form, "hts_dpi_btn_3").FlatStyle);
+      Assert.Equal(FlatStyle.Standard, Get<Button>(form, "hts_dpi_btn_1").FlatStyle);
+    }
+
+    [Fact]
+    public void DpiTrackbarSetsTheStagesDpiOnRelease()
+    {
+      FormHTS form = Start();
+      Get<Button>(form, "hts_dpi_btn_2").PerformClick();
+      TrackBar trackBar = Get<TrackBar>(form, "hts_dpi_trackBar");
+      trackBar.Value = 100;
+      Assert.Equal(800, Read()[5]);
+      Release(trackBar);
+      Assert.Equal(5000, Read()[5]);
+      // Above 10000 DPI a step is 100 DPI.
+      trackBar.Value = 250;
+      Release(trackBar);
+      Assert.Equal(15000, Read()[5]);
+      Assert.Equal("15000", Get<Button>(form, "hts_dpi_btn_2").Text);
+    }
+
+    [Fact]
+    public void DpiLevelSetsTheStagesInUse()
+    {
+      FormHTS form = Start();
+      ComboBox combo = Get<ComboBox>(form, "hts_dpi_level_combo");
+      combo.SelectedIndex = 2;
+      typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
+      Assert.Equal(3, Read()[2]);
+      Assert.True(Get<Button>(form, "hts_dpi_btn_3").Enabled);
+      Assert.False(Get<Button>(form, "hts_dpi_btn_4").Enabled);
+    }
+
+    [Fact]
+    public void ColourButtonSetsTheStagesColourFromTheDialog()
+    {
+      FormHTS form = Start();
+      Get<Button>(form, "hts_dpi_btn_4").PerformClick();
+      Button colour = Get<Button>(form, "hts_dpi_color_btn");
+      ColorDialog dialog = Get<ColorDialog>(form, "hts_dpi_color_dialog");
+      WhileOpen(box => { dialog.Color = Color.Red; DialogButton(dialog, "cancelButton").PerformClick(); }, () => colour.PerformClick());
+      Assert.Equal(Factory, Read().Select((v, i) => i == 3 ? 0 : v));
+      WhileOpen(box => { dialog.Color = Color.Red; DialogButton(dialog, "okButton").PerformClick(); }, () => colour.PerformClick());
+      Assert.Equal(0xFF0000, Read()[11 + 3]);
+      Assert.Equal(Color.Red.ToArgb(), colour.BackColor.ToArgb());
+    }
+
+    [Fact]
+    public void LedStateAndEffect()
+    {
+      FormHTS form = Start();
+      CheckBox state = Get<CheckBox>(form, "hts_led_state_checkBox");
+      state.Checked = false;
+      Assert.Equal(new[] { 0, 1 }, Read().Skip(18).Take(2));
+      Assert.Equal("Off", state.Text);
+      Get<RadioButton>(form, "hts_led_static_radioButton").Checked = true;
+      Assert.Equal(new[] { 0, 0 }, Read().Skip(18).Take(2));
+      Get<RadioButton>(form, "hts_led_breath_radioButton").Checked = true;
+      state.Checked = true;
+      Assert.Equal(new[] { 1, 1 }, Read().Skip(18).Take(2));
+      Assert.Equal("On", state.Text);
+    }
+
+    private static void Release(Control control)
+    {
+      typeof(Control).GetMethod("OnMouseCaptureChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+    }
+
+    private static Button DialogButton(ColorDialog dialog, string name)
+    {
+      return (Button) typeof(ColorDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+    }
+
     private static FormHTS Start()
     {
       FormHTS form = new FormHTS();
@@ -185,17 +266,29 @@ namespace MouseHTS.Tests
     private static List<string> Answer(string answer, Action action)
     {
       List<string> texts = new List<string>();
+      WhileOpen(box =>
+      {
+        texts.Add((string) box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+        Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
+        if (button == null)
+          box.Close();
+        else
+          button.PerformClick();
+      }, action);
+      return texts;
+    }
+
+    // Runs action and hands each dialog that it opens, once, to answer, which closes it.
+    private static void WhileOpen(Action<Form> answer, Action action)
+    {
+      HashSet<Form> answered = new HashSet<Form>();
       System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
       timer.Tick += (sender, e) =>
       {
-        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+        foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => !(f is FormHTS) && f.Visible).ToList())
         {
-          texts.Add((string) box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-          Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
-          if (button == null)
-            box.Close();
-          else
-            button.PerformClick();
+          if (answered.Add(dialog))
+            answer(dialog);
         }
       };
       timer.Start();
@@ -207,7 +300,6 @@ namespace MouseHTS.Tests
       {
         timer.Dispose();
       }
-      return texts;
     }
   }
 }
