@@ -112,6 +112,7 @@ namespace MouseHTS
     private ToolStripMenuItem pollingRate_Sub_ToolStripMenuItem;
     private ToolStripMenuItem pollingRate_Loop_ToolStripMenuItem;
     private Button refresh_btn;
+    private Button hts_micro_btn;
     private System.Windows.Forms.Timer timer1;
     private CheckBox hts_motion_checkBox;
     private Label label8;
@@ -225,6 +226,7 @@ namespace MouseHTS
       this.hts_reset_button = new Button();
       this.mousename = new Label();
       this.refresh_btn = new Button();
+      this.hts_micro_btn = new Button();
       this.timer1 = new System.Windows.Forms.Timer(this.components);
       this.pictureBox2 = new PictureBox();
       this.pictureBox3 = new PictureBox();
@@ -846,6 +848,13 @@ namespace MouseHTS
       this.refresh_btn.Text = "Refresh";
       this.refresh_btn.UseVisualStyleBackColor = true;
       this.refresh_btn.Click += new EventHandler(this.refresh_btn_Click);
+      this.hts_micro_btn.Location = new Point(850, 623);
+      this.hts_micro_btn.Name = "hts_micro_btn";
+      this.hts_micro_btn.Size = new Size(75, 23);
+      this.hts_micro_btn.TabIndex = 33;
+      this.hts_micro_btn.Text = "Record";
+      this.hts_micro_btn.UseVisualStyleBackColor = true;
+      this.hts_micro_btn.Click += new EventHandler(this.hts_micro_btn_Click);
       this.timer1.Enabled = true;
       this.timer1.Interval = 60000;
       this.timer1.Tick += new EventHandler(this.timer1_Tick);
@@ -873,6 +882,7 @@ namespace MouseHTS
       this.AutoScaleMode = AutoScaleMode.Font;
       this.BackColor = SystemColors.Window;
       this.ClientSize = new Size(944, 733);
+      this.Controls.Add((Control) this.hts_micro_btn);
       this.Controls.Add((Control) this.refresh_btn);
       this.Controls.Add((Control) this.mousename);
       this.Controls.Add((Control) this.hts_reset_button);
@@ -1228,6 +1238,11 @@ namespace MouseHTS
 
     private void hts_key_submenu_btn_Click(object sender, EventArgs e)
     {
+      // The clicked item's index in hts_key_ToolStripMenuItems is the new function of the key
+      // whose button opened the menu.
+      this.hts_keys[this.which_btn_clicked] = this.hts_key_ToolStripMenuItems.IndexOf((ToolStripItem) sender);
+      Module1.hts_set_key(this.which_btn_clicked, this.hts_keys[this.which_btn_clicked]);
+      this.update_ui();
     }
 
     private void hts_polling_rate_trackBar_MouseCaptureChanged(object sender, EventArgs e)

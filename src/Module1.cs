@@ -37,6 +37,9 @@ namespace MouseHTS
     [DllImport("hts.dll")]
     public static extern void hts_set_led(int on, int breath);
 
+    [DllImport("hts.dll")]
+    public static extern void hts_set_key(int key, int function);
+
     public static void Sleep(uint dwMilliseconds)
     {
       Thread.Sleep((int) dwMilliseconds);

@@ -142,3 +142,9 @@ void hts_set_led(int32_t on, int32_t breath)
   block.memory[LED_EFFECT] = breath;
   save();
 }
+
+void hts_set_key(int32_t key, int32_t function)
+{
+  block.memory[KEY + key] = function;
+  save();
+}

@@ -222,6 +222,38 @@ namespace MouseHTS.Tests
       Assert.Equal("On", state.Text);
     }
 
+    [Fact]
+    public void KeyMenuRemapsTheKeyWhoseButtonOpenedIt()
+    {
+      FormHTS form = Start();
+      // Key n of the mouse is hts_key_btns[n]: buttons 1, 2, 3, 6, 5, 4.
+      Get<Button>(form, "hts_key_btn_6").PerformClick();
+      Get<ToolStripMenuItem>(form, "Rollup_ToolStripMenuItem").PerformClick();
+      Get<Button>(form, "hts_key_btn_4").PerformClick();
+      Get<ToolStripMenuItem>(form, "DPIsub_ToolStripMenuItem").PerformClick();
+      Get<Button>(form, "hts_key_btn_1").PerformClick();
+      Get<ToolStripMenuItem>(form, "Mute_ToolStripMenuItem").PerformClick();
+      Assert.Equal(new[] { 16, 1, 2, 5, 4, 9 }, Read().Skip(20).Take(6));
+      Assert.Equal(new[] { "Mute", "Roll Up", "DPI-" }, new[] { 1, 6, 4 }.Select(n => Get<Button>(form, "hts_key_btn_" + n).Text));
+    }
+
+    [Fact]
+    public void RecordButtonBracketsTheKeyTimingsInTheStatusBar()
+    {
+      FormHTS form = Start();
+      Button record = Get<Button>(form, "hts_micro_btn");
+      MethodInfo keyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+      MethodInfo keyUp = typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance);
+      record.PerformClick();
+      foreach (Keys key in new[] { Keys.A, Keys.B })
+      {
+        keyDown.Invoke(form, new object[] { new KeyEventArgs(key) });
+        keyUp.Invoke(form, new object[] { new KeyEventArgs(key) });
+      }
+      record.PerformClick();
+      Assert.Matches(@"^\[ A↓ - \d+ - 41↑ - \d+ - B↓ - \d+ - 42↑ \]$", Get<ToolStripStatusLabel>(form, "hts_status_label_1").Text);
+    }
+
     private static void Release(Control control)
     {
       typeof(Control).GetMethod("OnMouseCaptureChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
