@@ -1247,22 +1247,45 @@ namespace MouseHTS
 
     private void hts_polling_rate_trackBar_MouseCaptureChanged(object sender, EventArgs e)
     {
+      // Sends the new rate once, when the drag is released: position v is 1000 * 2^v Hz.
+      if (!this.is_polling_value_changed)
+        return;
+      this.is_polling_value_changed = false;
+      int num = this.hts_polling_rate_trackBar.Value;
+      this.hts_polling_rate = num < 0 ? 1000 >> -num : 1000 << num;
+      Module1.hts_set_polling_rate(this.hts_polling_rate);
+      this.update_ui();
     }
 
     private void hts_debounce_trackBar_MouseCaptureChanged(object sender, EventArgs e)
     {
+      if (!this.is_debounce_value_changed)
+        return;
+      this.is_debounce_value_changed = false;
+      this.hts_debounce = this.hts_debounce_trackBar.Value;
+      Module1.hts_set_debounce(this.hts_debounce);
+      this.update_ui();
     }
 
     private void hts_liftoff_low_radioButton_CheckedChanged(object sender, EventArgs e)
     {
+      this.hts_liftoff = this.hts_liftoff_low_radioButton.Checked ? 0 : 1;
+      Module1.hts_set_liftoff(this.hts_liftoff);
+      this.update_ui();
     }
 
     private void hts_angle_checkBox_CheckedChanged(object sender, EventArgs e)
     {
+      this.hts_angle_snap = this.hts_angle_checkBox.Checked ? 1 : 0;
+      Module1.hts_set_angle_snap(this.hts_angle_snap);
+      this.update_ui();
     }
 
     private void hts_motion_checkBox_CheckedChanged(object sender, EventArgs e)
     {
+      this.hts_motion_sync = this.hts_motion_checkBox.Checked ? 1 : 0;
+      Module1.hts_set_motion_sync(this.hts_motion_sync);
+      this.update_ui();
     }
 
     private void hts_micro_btn_Click(object sender, EventArgs e)

@@ -40,6 +40,21 @@ namespace MouseHTS
     [DllImport("hts.dll")]
     public static extern void hts_set_key(int key, int function);
 
+    [DllImport("hts.dll")]
+    public static extern void hts_set_polling_rate(int hz);
+
+    [DllImport("hts.dll")]
+    public static extern void hts_set_debounce(int ms);
+
+    [DllImport("hts.dll")]
+    public static extern void hts_set_liftoff(int high);
+
+    [DllImport("hts.dll")]
+    public static extern void hts_set_angle_snap(int on);
+
+    [DllImport("hts.dll")]
+    public static extern void hts_set_motion_sync(int on);
+
     public static void Sleep(uint dwMilliseconds)
     {
       Thread.Sleep((int) dwMilliseconds);

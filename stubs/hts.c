@@ -148,3 +148,33 @@ void hts_set_key(int32_t key, int32_t function)
   block.memory[KEY + key] = function;
   save();
 }
+
+void hts_set_polling_rate(int32_t hz)
+{
+  block.memory[POLLING_RATE] = hz;
+  save();
+}
+
+void hts_set_debounce(int32_t ms)
+{
+  block.memory[DEBOUNCE] = ms;
+  save();
+}
+
+void hts_set_liftoff(int32_t high)
+{
+  block.memory[LIFTOFF] = high;
+  save();
+}
+
+void hts_set_angle_snap(int32_t on)
+{
+  block.memory[ANGLE_SNAP] = on;
+  save();
+}
+
+void hts_set_motion_sync(int32_t on)
+{
+  block.memory[MOTION_SYNC] = on;
+  save();
+}

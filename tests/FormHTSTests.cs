@@ -254,6 +254,69 @@ namespace MouseHTS.Tests
       Assert.Matches(@"^\[ A↓ - \d+ - 41↑ - \d+ - B↓ - \d+ - 42↑ \]$", Get<ToolStripStatusLabel>(form, "hts_status_label_1").Text);
     }
 
+    [Fact]
+    public void PollingRateIsSentOnRelease()
+    {
+      FormHTS form = Start();
+      TrackBar trackBar = Get<TrackBar>(form, "hts_polling_rate_trackBar");
+      trackBar.Value = -1;
+      Assert.Equal(1000, Read()[26]);
+      Release(trackBar);
+      Assert.Equal(500, Read()[26]);
+      Assert.Equal("500 Hz", Get<Label>(form, "hts_polling_rate_label").Text);
+      trackBar.Value = 3;
+      Release(trackBar);
+      Assert.Equal(8000, Read()[26]);
+      Assert.Equal("8000 Hz", Get<Label>(form, "hts_polling_rate_label").Text);
+    }
+
+    [Fact]
+    public void DebounceTimeIsSentOnRelease()
+    {
+      FormHTS form = Start();
+      TrackBar trackBar = Get<TrackBar>(form, "hts_debounce_trackBar");
+      trackBar.Value = 4;
+      Assert.Equal(0, Read()[27]);
+      Release(trackBar);
+      Assert.Equal(4, Read()[27]);
+      Assert.Equal("4 ms", Get<Label>(form, "hts_debounce_label").Text);
+    }
+
+    [Fact]
+    public void LiftOffLowOrHigh()
+    {
+      FormHTS form = Start();
+      Get<RadioButton>(form, "hts_liftoff_high_radioButton").Checked = true;
+      Assert.Equal(1, Read()[28]);
+      Get<RadioButton>(form, "hts_liftoff_low_radioButton").Checked = true;
+      Assert.Equal(0, Read()[28]);
+    }
+
+    [Fact]
+    public void AngleSnapOnOrOff()
+    {
+      FormHTS form = Start();
+      CheckBox angle = Get<CheckBox>(form, "hts_angle_checkBox");
+      angle.Checked = true;
+      Assert.Equal(1, Read()[29]);
+      Assert.Equal("Enabled", angle.Text);
+      angle.Checked = false;
+      Assert.Equal(0, Read()[29]);
+      Assert.Equal("Disabled", angle.Text);
+    }
+
+    [Fact]
+    public void MotionSyncOnOrOff()
+    {
+      FormHTS form = Start();
+      CheckBox motion = Get<CheckBox>(form, "hts_motion_checkBox");
+      motion.Checked = true;
+      Assert.Equal(1, Read()[30]);
+      Assert.Equal("Enabled", motion.Text);
+      motion.Checked = false;
+      Assert.Equal(0, Read()[30]);
+    }
+
     private static void Release(Control control)
     {
       typeof(Control).GetMethod("OnMouseCaptureChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
