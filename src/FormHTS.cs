@@ -1044,7 +1044,7 @@ namespace MouseHTS
     private void hts_init_all_data()
     {
       // The mouse's settings, battery and charging follow the status in the block, as 32-bit
-      // ints from offset 12 on, in the order that stubs/hts.c lists.
+      // ints from offset 12 on, in the order that the top of stubs/hts.c lists.
       this.hts_battery = Marshal.ReadInt32(Module1.ret, 12);
       this.hts_charging = Marshal.ReadInt32(Module1.ret, 16);
       this.hts_dpi_count = Marshal.ReadInt32(Module1.ret, 20);
