@@ -1224,14 +1224,21 @@ namespace MouseHTS
 
     private void hts_led_state_checkBox_CheckedChanged(object sender, EventArgs e)
     {
-      this.hts_led_on = this.hts_led_state_checkBox.Checked ? 1 : 0;
+      // update_ui raises this too when it shows what the mouse already holds: send only a change.
+      int num = this.hts_led_state_checkBox.Checked ? 1 : 0;
+      if (num == this.hts_led_on)
+        return;
+      this.hts_led_on = num;
       Module1.hts_set_led(this.hts_led_on, this.hts_led_effect);
       this.update_ui();
     }
 
     private void hts_led_static_radioButton_CheckedChanged(object sender, EventArgs e)
     {
-      this.hts_led_effect = this.hts_led_static_radioButton.Checked ? 0 : 1;
+      int num = this.hts_led_static_radioButton.Checked ? 0 : 1;
+      if (num == this.hts_led_effect)
+        return;
+      this.hts_led_effect = num;
       Module1.hts_set_led(this.hts_led_on, this.hts_led_effect);
       this.update_ui();
     }
@@ -1269,21 +1276,30 @@ namespace MouseHTS
 
     private void hts_liftoff_low_radioButton_CheckedChanged(object sender, EventArgs e)
     {
-      this.hts_liftoff = this.hts_liftoff_low_radioButton.Checked ? 0 : 1;
+      int num = this.hts_liftoff_low_radioButton.Checked ? 0 : 1;
+      if (num == this.hts_liftoff)
+        return;
+      this.hts_liftoff = num;
       Module1.hts_set_liftoff(this.hts_liftoff);
       this.update_ui();
     }
 
     private void hts_angle_checkBox_CheckedChanged(object sender, EventArgs e)
     {
-      this.hts_angle_snap = this.hts_angle_checkBox.Checked ? 1 : 0;
+      int num = this.hts_angle_checkBox.Checked ? 1 : 0;
+      if (num == this.hts_angle_snap)
+        return;
+      this.hts_angle_snap = num;
       Module1.hts_set_angle_snap(this.hts_angle_snap);
       this.update_ui();
     }
 
     private void hts_motion_checkBox_CheckedChanged(object sender, EventArgs e)
     {
-      this.hts_motion_sync = this.hts_motion_checkBox.Checked ? 1 : 0;
+      int num = this.hts_motion_checkBox.Checked ? 1 : 0;
+      if (num == this.hts_motion_sync)
+        return;
+      this.hts_motion_sync = num;
       Module1.hts_set_motion_sync(this.hts_motion_sync);
       this.update_ui();
     }
