@@ -1137,9 +1137,14 @@ namespace MouseHTS
       Module1.Sleep(8000U);
       try
       {
-        // The return value is not stored in Module1.ret and not checked for -1, so data is
-        // reloaded even if the device is gone. Only an exception leads to "Reset Error".
-        Module1.hts_init();
+        // As Refresh does, the new block goes to Module1.ret and its status is checked: with the
+        // device gone the reset is not reported as done.
+        Module1.ret = Module1.hts_init();
+        if (Marshal.ReadInt32(Module1.ret, 8) == -1)
+        {
+          int num1 = (int) MessageBox.Show("Reset Error");
+          return;
+        }
         this.hts_init_all_data();
         this.update_ui();
         int num = (int) MessageBox.Show("Reset OK");
@@ -1399,8 +1404,8 @@ namespace MouseHTS
 
     private void refresh_btn_Click(object sender, EventArgs e)
     {
-      // Unlike the reset path, this stores the new handle in Module1.ret and checks the status.
-      // When no device is found the form closes.
+      // Stores the new block in Module1.ret and checks the status. When no device is found the
+      // form closes.
       Module1.ret = Module1.hts_init();
       if (Marshal.ReadInt32(Module1.ret, 8) == -1)
       {
