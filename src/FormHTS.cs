@@ -1115,10 +1115,9 @@ namespace MouseHTS
     {
       try
       {
-        // ToInt32 throws OverflowException when a 64-bit process receives a WParam that does not
-        // fit in 32 bits. The result is discarded, so this only shows a message box, and the
-        // message is still passed on below.
-        m.WParam.ToInt32();
+        // ToInt64 holds every WParam, also one that does not fit in 32 bits in a 64-bit process,
+        // so no message box interrupts the message, which is passed on below.
+        m.WParam.ToInt64();
       }
       catch (Exception ex)
       {
