@@ -1000,8 +1000,8 @@ namespace MouseHTS
         if (Marshal.ReadInt32(Module1.ret, 8) == -1)
         {
           int num = (int) MessageBox.Show("No Device Found!");
-          // Closing from inside the constructor still returns a constructed form; flag is set so
-          // the finally block does not dispose it a second time.
+          // Before the handle exists, Close disposes the form, so Program.Main does not run it;
+          // flag is set so the finally block does not dispose it a second time.
           this.Close();
           flag = true;
         }
