@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -14,7 +13,7 @@ namespace MouseHTS
 {
   public partial class FormHTS : Form
   {
-    private IContainer components = (IContainer) null;
+    private IContainer components = null;
     private PictureBox pictureBox1;
     private GroupBox groupBox1;
     private Button hts_dpi_btn_1;
@@ -136,7 +135,7 @@ namespace MouseHTS
 
     private void InitializeComponent()
     {
-      this.components = (IContainer) new System.ComponentModel.Container();
+      this.components = new System.ComponentModel.Container();
       ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof (FormHTS));
       this.pictureBox1 = new PictureBox();
       this.hts_dpi_btn_1 = new Button();
@@ -920,11 +919,10 @@ namespace MouseHTS
       this.PerformLayout();
     }
 
-    private void fj()
+    private void dispose_components_and_exit()
     {
-      IContainer components = this.components;
-      if (components != null)
-        components.Dispose();
+      if (this.components != null)
+        this.components.Dispose();
       // Called only on the disposing path, so native shutdown does not run when disposal comes
       // from the finalizer.
       Module1.hts_exit();
@@ -941,7 +939,7 @@ namespace MouseHTS
       this.is_recording = false;
       this.is_newkey = false;
       this.is_start = false;
-      bool flag = false;
+      bool initialized = false;
       try
       {
         this.InitializeComponent();
@@ -989,34 +987,31 @@ namespace MouseHTS
         // Every remap choice, including the items inside the DPI, Media and Polling Rate submenus,
         // shares one click handler. The parent items DPI, Media and Polling Rate are not in this
         // list, so clicking them only opens their submenus.
-        using (IEnumerator<ToolStripItem> enumerator = this.hts_key_ToolStripMenuItems.GetEnumerator())
-        {
-          while (enumerator.MoveNext())
-            ((ToolStripItem) enumerator.Current).Click += new EventHandler(this.hts_key_submenu_btn_Click);
-        }
+        foreach (ToolStripItem item in this.hts_key_ToolStripMenuItems)
+          item.Click += new EventHandler(this.hts_key_submenu_btn_Click);
         Module1.ret = Module1.hts_init();
         // Offset 8 of the block returned by hts_init is read as a 32-bit status; -1 means no
         // device was found. The layout beyond that offset is not read here.
         if (Marshal.ReadInt32(Module1.ret, 8) == -1)
         {
-          int num = (int) MessageBox.Show("No Device Found!");
+          MessageBox.Show("No Device Found!");
           // Before the handle exists, Close disposes the form, so Program.Main does not run it;
-          // flag is set so the finally block does not dispose it a second time.
+          // initialized is set so the finally block does not dispose it a second time.
           this.Close();
-          flag = true;
+          initialized = true;
         }
         else
         {
           this.hts_init_all_data();
           this.update_ui();
-          flag = true;
+          initialized = true;
         }
       }
       finally
       {
-        // flag stays false only when something above threw, so a form that failed mid-construction
-        // releases its handles before the exception propagates.
-        if (!flag)
+        // initialized stays false only when something above threw, so a form that failed
+        // mid-construction releases its handles before the exception propagates.
+        if (!initialized)
           base.Dispose(true);
       }
     }
@@ -1121,7 +1116,7 @@ namespace MouseHTS
       }
       catch (Exception ex)
       {
-        int num = (int) MessageBox.Show(ex.Data.ToString());
+        MessageBox.Show(ex.Data.ToString());
       }
       base.WndProc(ref m);
     }
@@ -1141,16 +1136,16 @@ namespace MouseHTS
         Module1.ret = Module1.hts_init();
         if (Marshal.ReadInt32(Module1.ret, 8) == -1)
         {
-          int num1 = (int) MessageBox.Show("Reset Error");
+          MessageBox.Show("Reset Error");
           return;
         }
         this.hts_init_all_data();
         this.update_ui();
-        int num = (int) MessageBox.Show("Reset OK");
+        MessageBox.Show("Reset OK");
       }
-      catch (Exception ex)
+      catch (Exception)
       {
-        int num = (int) MessageBox.Show("Reset Error");
+        MessageBox.Show("Reset Error");
       }
     }
 
@@ -1408,7 +1403,7 @@ namespace MouseHTS
       Module1.ret = Module1.hts_init();
       if (Marshal.ReadInt32(Module1.ret, 8) == -1)
       {
-        int num = (int) MessageBox.Show("No Device Found!");
+        MessageBox.Show("No Device Found!");
         this.Close();
       }
       else
@@ -1470,15 +1465,16 @@ namespace MouseHTS
     /// that come from the native teardown in hts_exit.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected override void Dispose(bool A_0)
+    protected override void Dispose(bool disposing)
     {
-      if (A_0)
+      if (disposing)
       {
         try
         {
-          // fj disposes the components and shuts down the native module. The return inside try
-          // still runs finally, so base.Dispose(true) always follows, even if fj throws.
-          this.fj();
+          // dispose_components_and_exit disposes the components and shuts down the native module.
+          // The return inside try still runs finally, so base.Dispose(true) always follows, even
+          // if it throws.
+          this.dispose_components_and_exit();
           return;
         }
         finally
