@@ -1309,16 +1309,13 @@ namespace MouseHTS
       // recording starts with no gap entry.
       if (this.is_recording)
       {
-        ToolStripStatusLabel htsStatusLabel1 = this.hts_status_label_1;
-        string str1 = ((ToolStripItem) htsStatusLabel1).Text;
-        string str2 = " ]";
-        ((ToolStripItem) htsStatusLabel1).Text = str1 + str2;
+        this.hts_status_label_1.Text += " ]";
         this.is_recording = false;
         this.is_start = false;
       }
       else
       {
-        ((ToolStripItem) this.hts_status_label_1).Text = "[ ";
+        this.hts_status_label_1.Text = "[ ";
         this.is_recording = true;
       }
     }
@@ -1332,35 +1329,14 @@ namespace MouseHTS
       // is_start.
       if (this.is_start)
       {
-        DateTime now = DateTime.Now;
-        this.start = now;
+        this.start = DateTime.Now;
         TimeSpan timeSpan = this.start - this.end;
-        ToolStripStatusLabel htsStatusLabel1 = this.hts_status_label_1;
-        string str1 = ((ToolStripItem) htsStatusLabel1).Text + " - ";
-        ((ToolStripItem) htsStatusLabel1).Text = str1;
-        ToolStripStatusLabel htsStatusLabel2 = this.hts_status_label_1;
-        string str2 = ((ToolStripItem) htsStatusLabel2).Text + Convert.ToInt64(timeSpan.TotalMilliseconds);
-        ((ToolStripItem) htsStatusLabel2).Text = str2;
-        ToolStripStatusLabel htsStatusLabel3 = this.hts_status_label_1;
-        string str3 = ((ToolStripItem) htsStatusLabel3).Text + " - ";
-        ((ToolStripItem) htsStatusLabel3).Text = str3;
-        ToolStripStatusLabel htsStatusLabel4 = this.hts_status_label_1;
-        string str4 = ((ToolStripItem) htsStatusLabel4).Text + e.KeyCode.ToString();
-        ((ToolStripItem) htsStatusLabel4).Text = str4;
-        ToolStripStatusLabel htsStatusLabel5 = this.hts_status_label_1;
-        string str5 = ((ToolStripItem) htsStatusLabel5).Text + "↓";
-        ((ToolStripItem) htsStatusLabel5).Text = str5;
+        this.hts_status_label_1.Text += " - " + Convert.ToInt64(timeSpan.TotalMilliseconds) + " - " + e.KeyCode + "↓";
       }
       else
       {
-        DateTime now = DateTime.Now;
-        this.start = now;
-        ToolStripStatusLabel htsStatusLabel1 = this.hts_status_label_1;
-        string str1 = ((ToolStripItem) htsStatusLabel1).Text + e.KeyCode.ToString();
-        ((ToolStripItem) htsStatusLabel1).Text = str1;
-        ToolStripStatusLabel htsStatusLabel2 = this.hts_status_label_1;
-        string str2 = ((ToolStripItem) htsStatusLabel2).Text + "↓";
-        ((ToolStripItem) htsStatusLabel2).Text = str2;
+        this.start = DateTime.Now;
+        this.hts_status_label_1.Text += e.KeyCode + "↓";
         this.is_start = true;
       }
     }
@@ -1374,26 +1350,9 @@ namespace MouseHTS
     {
       if (!this.is_recording)
         return;
-      DateTime now = DateTime.Now;
-      this.end = now;
+      this.end = DateTime.Now;
       TimeSpan timeSpan = this.end - this.start;
-      ToolStripStatusLabel htsStatusLabel1 = this.hts_status_label_1;
-      string str1 = ((ToolStripItem) htsStatusLabel1).Text + " - ";
-      ((ToolStripItem) htsStatusLabel1).Text = str1;
-      ToolStripStatusLabel htsStatusLabel2 = this.hts_status_label_1;
-      string str2 = ((ToolStripItem) htsStatusLabel2).Text + Convert.ToInt64(timeSpan.TotalMilliseconds);
-      ((ToolStripItem) htsStatusLabel2).Text = str2;
-      ToolStripStatusLabel htsStatusLabel3 = this.hts_status_label_1;
-      string str3 = ((ToolStripItem) htsStatusLabel3).Text + " - ";
-      ((ToolStripItem) htsStatusLabel3).Text = str3;
-      int num = e.KeyValue;
-      string str4 = num.ToString("X");
-      ToolStripStatusLabel htsStatusLabel4 = this.hts_status_label_1;
-      string str5 = ((ToolStripItem) htsStatusLabel4).Text + str4;
-      ((ToolStripItem) htsStatusLabel4).Text = str5;
-      ToolStripStatusLabel htsStatusLabel5 = this.hts_status_label_1;
-      string str6 = ((ToolStripItem) htsStatusLabel5).Text + "↑";
-      ((ToolStripItem) htsStatusLabel5).Text = str6;
+      this.hts_status_label_1.Text += " - " + Convert.ToInt64(timeSpan.TotalMilliseconds) + " - " + e.KeyValue.ToString("X") + "↑";
     }
 
     private void refresh_btn_Click(object sender, EventArgs e)
