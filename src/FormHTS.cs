@@ -251,7 +251,7 @@ namespace MouseHTS
       this.pictureBox1.TabIndex = 0;
       this.pictureBox1.TabStop = false;
       this.pictureBox1.WaitOnLoad = true;
-      this.hts_dpi_btn_1.FlatAppearance.BorderColor = Color.FromArgb(byte.MaxValue, (byte) 128, (byte) 0);
+      this.hts_dpi_btn_1.FlatAppearance.BorderColor = Color.FromArgb(255, 128, 0);
       this.hts_dpi_btn_1.Location = new Point(33, 128);
       this.hts_dpi_btn_1.Name = "hts_dpi_btn_1";
       this.hts_dpi_btn_1.Size = new Size(75, 23);
@@ -259,7 +259,7 @@ namespace MouseHTS
       this.hts_dpi_btn_1.Text = "400";
       this.hts_dpi_btn_1.UseVisualStyleBackColor = true;
       this.hts_dpi_btn_1.Click += new EventHandler(this.hts_dpi_btn_Click);
-      this.hts_dpi_btn_2.FlatAppearance.BorderColor = Color.FromArgb(byte.MaxValue, (byte) 128, (byte) 0);
+      this.hts_dpi_btn_2.FlatAppearance.BorderColor = Color.FromArgb(255, 128, 0);
       this.hts_dpi_btn_2.Location = new Point(114, 128);
       this.hts_dpi_btn_2.Name = "hts_dpi_btn_2";
       this.hts_dpi_btn_2.Size = new Size(75, 23);
@@ -267,7 +267,7 @@ namespace MouseHTS
       this.hts_dpi_btn_2.Text = "800";
       this.hts_dpi_btn_2.UseVisualStyleBackColor = true;
       this.hts_dpi_btn_2.Click += new EventHandler(this.hts_dpi_btn_Click);
-      this.hts_dpi_btn_3.FlatAppearance.BorderColor = Color.FromArgb(byte.MaxValue, (byte) 128, (byte) 0);
+      this.hts_dpi_btn_3.FlatAppearance.BorderColor = Color.FromArgb(255, 128, 0);
       this.hts_dpi_btn_3.Location = new Point(195, 128);
       this.hts_dpi_btn_3.Name = "hts_dpi_btn_3";
       this.hts_dpi_btn_3.Size = new Size(75, 23);
@@ -275,7 +275,7 @@ namespace MouseHTS
       this.hts_dpi_btn_3.Text = "1200";
       this.hts_dpi_btn_3.UseVisualStyleBackColor = true;
       this.hts_dpi_btn_3.Click += new EventHandler(this.hts_dpi_btn_Click);
-      this.hts_dpi_btn_4.FlatAppearance.BorderColor = Color.FromArgb(byte.MaxValue, (byte) 128, (byte) 0);
+      this.hts_dpi_btn_4.FlatAppearance.BorderColor = Color.FromArgb(255, 128, 0);
       this.hts_dpi_btn_4.Location = new Point(276, 128);
       this.hts_dpi_btn_4.Name = "hts_dpi_btn_4";
       this.hts_dpi_btn_4.Size = new Size(75, 23);
@@ -283,7 +283,7 @@ namespace MouseHTS
       this.hts_dpi_btn_4.Text = "1600";
       this.hts_dpi_btn_4.UseVisualStyleBackColor = true;
       this.hts_dpi_btn_4.Click += new EventHandler(this.hts_dpi_btn_Click);
-      this.hts_dpi_btn_5.FlatAppearance.BorderColor = Color.FromArgb(byte.MaxValue, (byte) 128, (byte) 0);
+      this.hts_dpi_btn_5.FlatAppearance.BorderColor = Color.FromArgb(255, 128, 0);
       this.hts_dpi_btn_5.Location = new Point(357, 128);
       this.hts_dpi_btn_5.Name = "hts_dpi_btn_5";
       this.hts_dpi_btn_5.Size = new Size(75, 23);
@@ -291,7 +291,7 @@ namespace MouseHTS
       this.hts_dpi_btn_5.Text = "2000";
       this.hts_dpi_btn_5.UseVisualStyleBackColor = true;
       this.hts_dpi_btn_5.Click += new EventHandler(this.hts_dpi_btn_Click);
-      this.hts_dpi_btn_6.FlatAppearance.BorderColor = Color.FromArgb(byte.MaxValue, (byte) 128, (byte) 0);
+      this.hts_dpi_btn_6.FlatAppearance.BorderColor = Color.FromArgb(255, 128, 0);
       this.hts_dpi_btn_6.Location = new Point(438, 128);
       this.hts_dpi_btn_6.Name = "hts_dpi_btn_6";
       this.hts_dpi_btn_6.Size = new Size(75, 23);
@@ -299,7 +299,7 @@ namespace MouseHTS
       this.hts_dpi_btn_6.Text = "4000";
       this.hts_dpi_btn_6.UseVisualStyleBackColor = true;
       this.hts_dpi_btn_6.Click += new EventHandler(this.hts_dpi_btn_Click);
-      this.hts_dpi_btn_7.FlatAppearance.BorderColor = Color.FromArgb(byte.MaxValue, (byte) 128, (byte) 0);
+      this.hts_dpi_btn_7.FlatAppearance.BorderColor = Color.FromArgb(255, 128, 0);
       this.hts_dpi_btn_7.Location = new Point(519, 128);
       this.hts_dpi_btn_7.Name = "hts_dpi_btn_7";
       this.hts_dpi_btn_7.Size = new Size(75, 23);
@@ -1023,17 +1023,17 @@ namespace MouseHTS
     /// </summary>
     protected int hts_utils_get2power(int n)
     {
-      int num = 0;
+      int power = 0;
       if (n != 1)
       {
         do
         {
           n >>= 1;
-          ++num;
+          ++power;
         }
         while (n != 1);
       }
-      return num;
+      return power;
     }
 
     private void hts_init_all_data()
@@ -1074,7 +1074,7 @@ namespace MouseHTS
       int dpi = this.hts_dpi_values[this.hts_dpi_stage];
       this.hts_dpi_trackBar.Value = dpi <= 10000 ? dpi / 50 : 200 + (dpi - 10000) / 100;
       this.hts_dpi_level_combo.SelectedIndex = this.hts_dpi_count - 1;
-      this.hts_dpi_color_btn.BackColor = Color.FromArgb((int) byte.MaxValue, Color.FromArgb(this.hts_dpi_colors[this.hts_dpi_stage]));
+      this.hts_dpi_color_btn.BackColor = Color.FromArgb(255, Color.FromArgb(this.hts_dpi_colors[this.hts_dpi_stage]));
       this.hts_led_state_checkBox.Checked = this.hts_led_on == 1;
       this.hts_led_state_checkBox.Text = this.hts_led_on == 1 ? "On" : "Off";
       this.hts_led_static_radioButton.Checked = this.hts_led_effect == 0;
@@ -1157,10 +1157,10 @@ namespace MouseHTS
       // of entries in hts_key_btns.
       do
       {
-        if (sender.Equals((object) this.hts_key_btns[index]))
+        if (sender.Equals(this.hts_key_btns[index]))
         {
           // Opens the menu just below the button's bottom edge.
-          this.hts_key_menu.Show((Control) this.hts_key_btns[index], 0, this.hts_key_btns[index].Height);
+          this.hts_key_menu.Show(this.hts_key_btns[index], 0, this.hts_key_btns[index].Height);
           this.which_btn_clicked = index;
         }
         ++index;
@@ -1198,8 +1198,8 @@ namespace MouseHTS
       if (!this.is_dpi_value_changed)
         return;
       this.is_dpi_value_changed = false;
-      int num = this.hts_dpi_trackBar.Value;
-      this.hts_dpi_values[this.hts_dpi_stage] = num <= 200 ? 50 * num : 10000 + 100 * (num - 200);
+      int position = this.hts_dpi_trackBar.Value;
+      this.hts_dpi_values[this.hts_dpi_stage] = position <= 200 ? 50 * position : 10000 + 100 * (position - 200);
       Module1.hts_set_dpi(this.hts_dpi_stage, this.hts_dpi_values[this.hts_dpi_stage]);
       this.update_ui();
     }
@@ -1224,20 +1224,20 @@ namespace MouseHTS
     private void hts_led_state_checkBox_CheckedChanged(object sender, EventArgs e)
     {
       // update_ui raises this too when it shows what the mouse already holds: send only a change.
-      int num = this.hts_led_state_checkBox.Checked ? 1 : 0;
-      if (num == this.hts_led_on)
+      int on = this.hts_led_state_checkBox.Checked ? 1 : 0;
+      if (on == this.hts_led_on)
         return;
-      this.hts_led_on = num;
+      this.hts_led_on = on;
       Module1.hts_set_led(this.hts_led_on, this.hts_led_effect);
       this.update_ui();
     }
 
     private void hts_led_static_radioButton_CheckedChanged(object sender, EventArgs e)
     {
-      int num = this.hts_led_static_radioButton.Checked ? 0 : 1;
-      if (num == this.hts_led_effect)
+      int effect = this.hts_led_static_radioButton.Checked ? 0 : 1;
+      if (effect == this.hts_led_effect)
         return;
-      this.hts_led_effect = num;
+      this.hts_led_effect = effect;
       Module1.hts_set_led(this.hts_led_on, this.hts_led_effect);
       this.update_ui();
     }
@@ -1257,8 +1257,8 @@ namespace MouseHTS
       if (!this.is_polling_value_changed)
         return;
       this.is_polling_value_changed = false;
-      int num = this.hts_polling_rate_trackBar.Value;
-      this.hts_polling_rate = num < 0 ? 1000 >> -num : 1000 << num;
+      int position = this.hts_polling_rate_trackBar.Value;
+      this.hts_polling_rate = position < 0 ? 1000 >> -position : 1000 << position;
       Module1.hts_set_polling_rate(this.hts_polling_rate);
       this.update_ui();
     }
@@ -1275,30 +1275,30 @@ namespace MouseHTS
 
     private void hts_liftoff_low_radioButton_CheckedChanged(object sender, EventArgs e)
     {
-      int num = this.hts_liftoff_low_radioButton.Checked ? 0 : 1;
-      if (num == this.hts_liftoff)
+      int high = this.hts_liftoff_low_radioButton.Checked ? 0 : 1;
+      if (high == this.hts_liftoff)
         return;
-      this.hts_liftoff = num;
+      this.hts_liftoff = high;
       Module1.hts_set_liftoff(this.hts_liftoff);
       this.update_ui();
     }
 
     private void hts_angle_checkBox_CheckedChanged(object sender, EventArgs e)
     {
-      int num = this.hts_angle_checkBox.Checked ? 1 : 0;
-      if (num == this.hts_angle_snap)
+      int on = this.hts_angle_checkBox.Checked ? 1 : 0;
+      if (on == this.hts_angle_snap)
         return;
-      this.hts_angle_snap = num;
+      this.hts_angle_snap = on;
       Module1.hts_set_angle_snap(this.hts_angle_snap);
       this.update_ui();
     }
 
     private void hts_motion_checkBox_CheckedChanged(object sender, EventArgs e)
     {
-      int num = this.hts_motion_checkBox.Checked ? 1 : 0;
-      if (num == this.hts_motion_sync)
+      int on = this.hts_motion_checkBox.Checked ? 1 : 0;
+      if (on == this.hts_motion_sync)
         return;
-      this.hts_motion_sync = num;
+      this.hts_motion_sync = on;
       Module1.hts_set_motion_sync(this.hts_motion_sync);
       this.update_ui();
     }

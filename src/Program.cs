@@ -14,7 +14,7 @@ namespace MouseHTS
       // With no mouse the constructor has already closed, and so disposed, the form.
       if (formHts.IsDisposed)
         return;
-      Application.Run((Form) formHts);
+      Application.Run(formHts);
     }
   }
 }
