@@ -106,7 +106,7 @@ namespace MouseHTS
     private Label mousename;
     private RadioButton hts_led_breath_radioButton;
     private RadioButton hts_led_static_radioButton;
-    private ToolStripMenuItem PR_add_ToolStripMenuItem;
+    private ToolStripMenuItem pollingRate_ToolStripMenuItem;
     private ToolStripMenuItem pollingRate_Add_ToolStripMenuItem;
     private ToolStripMenuItem pollingRate_Sub_ToolStripMenuItem;
     private ToolStripMenuItem pollingRate_Loop_ToolStripMenuItem;
@@ -173,7 +173,7 @@ namespace MouseHTS
       this.Calculator_ToolStripMenuItem = new ToolStripMenuItem();
       this.Explorer_ToolStripMenuItem = new ToolStripMenuItem();
       this.Home_ToolStripMenuItem = new ToolStripMenuItem();
-      this.PR_add_ToolStripMenuItem = new ToolStripMenuItem();
+      this.pollingRate_ToolStripMenuItem = new ToolStripMenuItem();
       this.pollingRate_Add_ToolStripMenuItem = new ToolStripMenuItem();
       this.pollingRate_Sub_ToolStripMenuItem = new ToolStripMenuItem();
       this.pollingRate_Loop_ToolStripMenuItem = new ToolStripMenuItem();
@@ -339,7 +339,7 @@ namespace MouseHTS
         (ToolStripItem) this.Disable_ToolStripMenuItem,
         (ToolStripItem) this.DPI_ToolStripMenuItem,
         (ToolStripItem) this.Media_ToolStripMenuItem,
-        (ToolStripItem) this.PR_add_ToolStripMenuItem
+        (ToolStripItem) this.pollingRate_ToolStripMenuItem
       });
       this.hts_key_menu.Name = "hts_key_menu";
       this.hts_key_menu.Size = new Size(146, 246);
@@ -439,15 +439,15 @@ namespace MouseHTS
       this.Home_ToolStripMenuItem.Name = "Home_ToolStripMenuItem";
       this.Home_ToolStripMenuItem.Size = new Size(159, 22);
       this.Home_ToolStripMenuItem.Text = "Home Page";
-      this.PR_add_ToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[3]
+      this.pollingRate_ToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[3]
       {
         (ToolStripItem) this.pollingRate_Add_ToolStripMenuItem,
         (ToolStripItem) this.pollingRate_Sub_ToolStripMenuItem,
         (ToolStripItem) this.pollingRate_Loop_ToolStripMenuItem
       });
-      this.PR_add_ToolStripMenuItem.Name = "PR_add_ToolStripMenuItem";
-      this.PR_add_ToolStripMenuItem.Size = new Size(145, 22);
-      this.PR_add_ToolStripMenuItem.Text = "Polling Rate";
+      this.pollingRate_ToolStripMenuItem.Name = "pollingRate_ToolStripMenuItem";
+      this.pollingRate_ToolStripMenuItem.Size = new Size(145, 22);
+      this.pollingRate_ToolStripMenuItem.Text = "Polling Rate";
       this.pollingRate_Add_ToolStripMenuItem.Name = "pollingRate_Add_ToolStripMenuItem";
       this.pollingRate_Add_ToolStripMenuItem.Size = new Size(179, 22);
       this.pollingRate_Add_ToolStripMenuItem.Text = "Polling Rate+";
